@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public class booster : MonoBehaviour
+{
+
+    public float boosterPower;
+
+    public virtual void  OnTriggerStay ( Collider col  )
+    {
+        Vector3 boost;
+        boost = new Vector3();
+        boost = transform.forward;
+        ((Rigidbody)(col.GetComponent(typeof(Rigidbody)))).AddForce(boost.normalized*boosterPower, ForceMode.Acceleration);
+    }
+    
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+[System.Serializable]
+public class portal : MonoBehaviour
+{
+
+	public float portalSpeed;
+
+	public virtual void  OnTriggerEnter ( Collider col  )
+	{
+		GameObject[] portalexits = new GameObject[]{};
+		var portalDir = new Vector3();
+		var newPos = new Vector3();
+		var ball = ((Rigidbody)(col.GetComponent(typeof(Rigidbody))));
+		portalexits = GameObject.FindGameObjectsWithTag("portalexit");
+		if(portalexits.Length > 0)
+		{
+			var number = Random.Range(0, portalexits.Length);
+			newPos = portalexits[number].transform.position;
+			portalDir = portalexits[number].transform.forward;
+			ball.velocity = new Vector3(0, 0, 0);
+			col.transform.position = (newPos + new Vector3(0, 0.2f, 0));
+			ball.AddForce(portalDir*portalSpeed, ForceMode.Impulse);
+		}
+	}
+    
+}

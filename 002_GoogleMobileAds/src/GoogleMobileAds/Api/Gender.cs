@@ -1,0 +1,21 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Indicates the publisher specified gender.
+    /// </summary>
+    public enum Gender
+    {
+        /// <summary>
+        /// Represents an unknown gender.
+        /// </summary>
+        Unknown,
+        /// <summary>
+        /// Represents a male gender.
+        /// </summary>
+        Male,
+        /// <summary>
+        /// Represents a female gender.
+        /// </summary>
+        Female,
+    }
+}

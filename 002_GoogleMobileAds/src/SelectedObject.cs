@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SelectedObject : MonoBehaviour
+{
+    public GameObject getMatFrom;
+    public GameObject[] setMatOn;
+}

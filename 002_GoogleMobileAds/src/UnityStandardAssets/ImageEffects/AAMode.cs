@@ -1,0 +1,18 @@
+/*
+ * Names the anti-aliasing modes that an image effect can choose from.
+ */
+using UnityEngine;
+  
+namespace UnityStandardAssets.ImageEffects
+{
+    public enum AAMode 
+    {
+        FXAA2,
+        FXAA3Console,
+        FXAA1PresetA,
+        FXAA1PresetB,
+        NFAA,
+        SSAA,
+        DLAA,
+    }
+}

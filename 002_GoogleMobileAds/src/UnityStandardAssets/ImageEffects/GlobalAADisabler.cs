@@ -1,0 +1,20 @@
+/*
+ * Bloom blend options and an on, off or automatic HDR setting.
+ */
+using UnityEngine;
+  
+namespace UnityStandardAssets.ImageEffects
+{
+    public enum BloomScreenBlendMode 
+    {
+        Screen = 0,
+        Add = 1,
+    }
+
+    public enum HDRBloomMode 
+    {
+        Auto = 0,
+        On = 1,
+        Off = 2,
+    }
+}
