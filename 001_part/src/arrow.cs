@@ -15,7 +15,7 @@ public class arrow : MonoBehaviour
 
     public virtual void  Update ()
     {
-        if(ballControl.speedX == 0 && ballControl.speedY == 0 && ballControl.speedZ == 0 && !game.isInHole && GolfGameManager.shotsLeft > 0)
+        if(ballControl.speedX == 0 && ballControl.speedY == 0 && ballControl.speedZ == 0 && !GolfGameManager.isInHole && GolfGameManager.shotsLeft > 0)
         {
             m_renderer.material = matArrow;
         }

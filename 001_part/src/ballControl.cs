@@ -108,7 +108,7 @@ public class ballControl : MonoBehaviour
                     }
                 }
             }
-            if(!testhole.isInHole && testhole.menu == testhole.gameMenu)
+            if(!GolfGameManager.isInHole && testhole.menu == testhole.gameMenu)
             {
                 if(clicked)
                 {

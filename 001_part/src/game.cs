@@ -64,24 +64,24 @@ public class game : MonoBehaviour
 				Cursor.lockState = CursorLockMode.None; 
 	            Cursor.visible = true;
 	            menu = mainMenu;
-	            isInHole = false;
+	            GolfGameManager.isInHole = false;
 	            curentHole = 1;
-	            noOfHits = 0;
+	            GolfGameManager.noOfHits = 0;
 	            holeTotalScore = 0;
 	            totalGameScore = 0;
 	        }
         }
-        if(menu == gameMenu && !isInHole)
+        if(menu == gameMenu && !GolfGameManager.isInHole)
         {
             GUI.DrawTexture(new Rect(0, 768-parHits.height, parHits.width, parHits.height), parHits);
             GUI.DrawTexture(new Rect(1024-holeTotal.width, 768-holeTotal.height, holeTotal.width, holeTotal.height), holeTotal);
             GUI.Label(new Rect(85, 700, 40, 30), string.Empty + holes[curentHole],"score");
-            GUI.Label(new Rect(85, 731, 40, 30), string.Empty + noOfHits,"score");
+            GUI.Label(new Rect(85, 731, 40, 30), string.Empty + GolfGameManager.noOfHits,"score");
 
             GUI.Label(new Rect(898, 700, 40, 30), string.Empty + curentHole,"score");
             GUI.Label(new Rect(898, 731, 40, 30), string.Empty + holeTotalScore,"score");
         }
-        if(isInHole == b && menu == gameMenu)
+        if(GolfGameManager.isInHole == b && menu == gameMenu)
         {
             totalGameScore = 0;
             Cursor.lockState = CursorLockMode.None; 
@@ -155,9 +155,9 @@ public class game : MonoBehaviour
 					Cursor.lockState = CursorLockMode.None; 
 	                Cursor.visible = true;
 	                menu = mainMenu;
-	                isInHole = false;
+	                GolfGameManager.isInHole = false;
 	                curentHole = 1;
-	                noOfHits = 0;
+	                GolfGameManager.noOfHits = 0;
 	                holeTotalScore = 0;
 	                totalGameScore = 0;
                 }
@@ -170,8 +170,8 @@ public class game : MonoBehaviour
                         Cursor.lockState = CursorLockMode.Locked;
 				        Cursor.visible = false;
                         Application.LoadLevel(curentHole);
-                        isInHole = false;
-                        noOfHits = 0;
+                        GolfGameManager.isInHole = false;
+                        GolfGameManager.noOfHits = 0;
                         holeTotalScore = 0;
                 }
             }
@@ -188,11 +188,11 @@ public class game : MonoBehaviour
     public virtual void  Update ()
     {
         var b = true;
-        holeTotalScore = noOfHits - holes[curentHole];
-        if(isInHole == b)
+        holeTotalScore = GolfGameManager.noOfHits - holes[curentHole];
+        if(GolfGameManager.isInHole == b)
         {
             holesTotal[curentHole] = holeTotalScore;
-            holesHits[curentHole] = noOfHits;
+            holesHits[curentHole] = GolfGameManager.noOfHits;
         }
         if (Input.GetKeyUp(KeyCode.Escape))
         {

@@ -60,6 +60,7 @@ public class Ad : MonoBehaviour {
         {
             interstitial.AdClosed -= new EventHandler<EventArgs>(Interstitial_OnAdClosed);
             interstitial.AdLoaded -= new EventHandler<EventArgs>(Interstitial_OnAdLoaded);
+            interstitial.AdOpened -= new EventHandler<EventArgs>(Interstitial_OnAdOpening);
         }
     }
 
@@ -97,6 +98,7 @@ public class Ad : MonoBehaviour {
             interstitial = new InterstitialAd(adUnitId);
             interstitial.AdClosed += Interstitial_OnAdClosed;
             interstitial.AdLoaded += Interstitial_OnAdLoaded;
+            interstitial.AdOpened += Interstitial_OnAdOpening;
             interstitial.LoadAd(createAdRequest());
         }
     }

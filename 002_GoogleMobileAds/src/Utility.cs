@@ -208,6 +208,7 @@ public class Utility : MonoBehaviour
 
     public void Interstitial()
     {
+        StartCoroutine(InterstitialIE());
     }
     IEnumerator InterstitialIE()
     {

@@ -72,7 +72,7 @@ public class MenuSelection : Menu
 			{
 				selector.CurrentSelectionUnlock();
 				credits -= selector.CurrentSelectionCost();
-				PlayerPrefs.SetInt("Coins",credits);
+				PlayerPrefs.SetInt("Credits",credits);
 			}
 			GUI.enabled = true;
 		}
