@@ -107,7 +107,8 @@ namespace UnityEngine
 		static IEnumerable<MonoBehaviour> Behaviours() =>
 			objects.ToList().Where(g => g.activeInHierarchy).SelectMany(g => g.components.ToList()).OfType<MonoBehaviour>();
 
-		internal static IEnumerable<T> Active<T>() =>
+		/// <summary>The components of type T on active objects.</summary>
+		public static IEnumerable<T> Active<T>() =>
 			objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>();
 
 		static void Broadcast(string message, object arg = null, Func<MonoBehaviour, bool> ready = null)
