@@ -318,7 +318,7 @@ namespace UnityEngine
 			for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.IsNotSerialized) continue;
+					if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.Attributes.HasFlag(FieldAttributes.NotSerialized)) continue;
 					object value = f.GetValue(from);
 					if (value is Array array)
 					{
