@@ -101,6 +101,9 @@ public static class Program
 		Console.Write(Play.Start(args.Contains("classic")));
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
-			Console.Write(Play.Command(line));
+		{
+			try { Console.Write(Play.Command(line)); }
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Console.Write(Play.Command("")); }
+		}
 	}
 }

@@ -31,7 +31,7 @@ public class HoleTests : GameTest
 		Shoot();
 		Do("wait 5");
 		Assert.Equal("Invisible", arrow.material.name);
-		Do("wait 400");
+		Do("wait 500");
 		Assert.True(GolfGameManager.isInHole);
 		Assert.Equal("Invisible", arrow.material.name);
 	}

@@ -24,7 +24,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) => o != null;
 		public override bool Equals(object o) => ReferenceEquals(this, o);
 		public override int GetHashCode() => base.GetHashCode();
-		public override string ToString() => name;
 
 		public static Object Instantiate(Object original) => Engine.Clone((GameObject)original, null, null);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
