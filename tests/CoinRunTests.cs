@@ -52,18 +52,14 @@ public class CoinRunTests : GameTest
 	{
 		StartCarScene(75);
 		Assert.Equal("1:14", manager.FormatedTime());
-		Assert.Contains("sound CoinPickUp", Do("wait 1") + CoinAndWait());
+		manager.AddCoin();
+		Assert.Contains("sound CoinPickUp", Do("wait 1"));
 		Assert.True(manager.playing);
-		CoinAndWait();
+		manager.AddCoin();
+		Do("wait 1");
 		Assert.NotNull(manager.GetComponent<MenuCleared>());
 		Assert.Null(manager.GetComponent<MenuGameOver>());
 		Assert.Equal(Application.loadedLevel, PlayerPrefs.GetInt("level"));
-	}
-
-	string CoinAndWait()
-	{
-		manager.AddCoin();
-		return string.Join("\n", Engine.log) + Do("wait 1");
 	}
 
 	[Fact]
@@ -82,8 +78,8 @@ public class CoinRunTests : GameTest
 	public void TouchControlsReportMinusOneZeroOrOne()
 	{
 		StartCarScene(75);
-		LeftRight leftRight = Object.FindObjectOfType<LeftRight>();
-		UpDown upDown = Object.FindObjectOfType<UpDown>();
+		LeftRight leftRight = Find<LeftRight>();
+		UpDown upDown = Find<UpDown>();
 		Do("touch 50 618");
 		Assert.Equal(-1, leftRight.input);
 		Do("touch 250 618");

@@ -60,7 +60,7 @@ namespace UnityEngine
 		{
 			if (value == active) return;
 			active = value;
-			foreach (MonoBehaviour b in transform.Tree().SelectMany(t => t.gameObject.components).OfType<MonoBehaviour>())
+			foreach (MonoBehaviour b in transform.Tree().SelectMany(t => t.gameObject.components).OfType<MonoBehaviour>().ToList())
 			{
 				if (value) Engine.Wake(b);
 				else if (b.awoken && b.enabled) Engine.Message(b, "OnDisable");
