@@ -61,7 +61,10 @@ public class HoleTests : GameTest
 		Assert.All(new[] { "Store", "Main Menu", "More Games" }, b => Assert.True(Shows(b)));
 		Assert.Equal(2, PlayerPrefs.GetInt("level"));
 		Assert.Equal(200, PlayerPrefs.GetInt("Credits"));
-		Do("click Next Level", "wait 30");
+		Assert.True(Shows("PromoBackground"));
+		Do("click Next Level");
+		Assert.False(Shows("PromoBackground"));
+		Do("wait 30");
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.True(Shows("Continue"));
 	}
