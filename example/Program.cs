@@ -25,7 +25,7 @@ public static class Play
 		{
 			case "wait":
 				return Frames((int)Number(1));
-			case "click" when words.Length == 3 && float.TryParse(words[1], out _):
+			case "click" when words.Length == 3 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out _):
 				Engine.Click(Number(1), Number(2));
 				return Frames(2);
 			case "click":

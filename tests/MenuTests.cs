@@ -135,7 +135,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void AFeedErrorIsLoggedAndNoPanelShows()
 	{
-		Start(promo: System.IO.Directory.CreateTempSubdirectory().FullName);
+		Start(promo: System.AppContext.BaseDirectory);
 		Assert.Contains("log: ERROR: 404 Not Found", Do("wait 70"));
 		Assert.False(Shows("PromoBackground"));
 	}

@@ -41,6 +41,7 @@ namespace UnityEngine
 			Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0;
 			Time.timeScale = 1;
 			Input.Clear();
+			Gizmos.color = Color.white;
 			Random.rng = new System.Random(0);
 			PlayerPrefs.Forget();
 		}
@@ -99,7 +100,6 @@ namespace UnityEngine
 			screen = GUI.EndFrame();
 			DestroyPending();
 			if (nextLevel != null) Load(nextLevel.Value, false);
-			Input.EndFrame();
 		}
 
 		internal static void Log(string line) => log.Add(line);
@@ -117,6 +117,7 @@ namespace UnityEngine
 			{
 				if (b.destroyed || !(ready?.Invoke(b) ?? (b.started && b.enabled))) continue;
 				if (message == "OnGUI") GUI.ResetState();
+				if (message == "OnDrawGizmos") Gizmos.color = Color.white;
 				Message(b, message, arg == null ? new object[0] : new[] { arg });
 			}
 		}
@@ -162,6 +163,7 @@ namespace UnityEngine
 
 		internal static void Send(GameObject g, string name, object[] args, bool requireReceiver)
 		{
+			if (!g.activeInHierarchy) return;
 			bool received = false;
 			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())
 				received |= !b.destroyed && Message(b, name, args);
@@ -230,9 +232,11 @@ namespace UnityEngine
 
 		static void DestroyNow(GameObject g)
 		{
-			foreach (Transform t in g.transform.Tree().ToList())
-			{
+			List<Transform> tree = g.transform.Tree().ToList();
+			foreach (Transform t in tree)
 				foreach (Component c in t.gameObject.components.ToList()) DestroyNow(c);
+			foreach (Transform t in tree)
+			{
 				t.gameObject.destroyed = true;
 				objects.Remove(t.gameObject);
 			}
@@ -241,11 +245,7 @@ namespace UnityEngine
 
 		static void DestroyNow(Component c)
 		{
-			if (c is MonoBehaviour b && b.awoken)
-			{
-				if (b.enabled && c.gameObject.activeInHierarchy) Message(b, "OnDisable");
-				Message(b, "OnDestroy");
-			}
+			if (c is MonoBehaviour b && b.awoken && b.enabled && c.gameObject.activeInHierarchy) Message(b, "OnDisable");
 			c.destroyed = true;
 			if (!(c is Transform)) c.gameObject.components.Remove(c);
 		}
@@ -276,10 +276,10 @@ namespace UnityEngine
 				clone = CopyTree(original.transform, map).gameObject;
 				foreach (var pair in map.Where(p => p.Key is Component && !(p.Key is Transform)).ToList())
 					CopyFields(pair.Key, pair.Value, map);
+				clone.name = original.name + "(Clone)";
+				clone.transform.position = position ?? original.transform.position;
+				clone.transform.rotation = rotation ?? original.transform.rotation;
 			});
-			clone.name = original.name + "(Clone)";
-			clone.transform.position = position ?? original.transform.position;
-			clone.transform.rotation = rotation ?? original.transform.rotation;
 			return clone;
 		}
 

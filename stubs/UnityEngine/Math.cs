@@ -88,9 +88,9 @@ namespace UnityEngine
 	// Only scaling matrices are made by the game, so the stand-in keeps the diagonal.
 	public struct Matrix4x4
 	{
-		public float m00, m11, m22;
+		public float m00, m11;
 		public static Matrix4x4 identity => Scale(new Vector3(1, 1, 1));
-		public static Matrix4x4 Scale(Vector3 v) => new Matrix4x4 { m00 = v.x, m11 = v.y, m22 = v.z };
+		public static Matrix4x4 Scale(Vector3 v) => new Matrix4x4 { m00 = v.x, m11 = v.y };
 	}
 
 	public struct Rect

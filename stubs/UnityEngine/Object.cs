@@ -59,8 +59,10 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (value == active) return;
+			List<MonoBehaviour> scripts = transform.Tree().SelectMany(t => t.gameObject.components).OfType<MonoBehaviour>()
+				.Where(b => value || b.gameObject.activeInHierarchy).ToList();
 			active = value;
-			foreach (MonoBehaviour b in transform.Tree().SelectMany(t => t.gameObject.components).OfType<MonoBehaviour>().ToList())
+			foreach (MonoBehaviour b in scripts)
 			{
 				if (value) Engine.Wake(b);
 				else if (b.awoken && b.enabled) Engine.Message(b, "OnDisable");
@@ -108,7 +110,7 @@ namespace UnityEngine
 			get => isEnabled;
 			set
 			{
-				if (isEnabled && !value && this is MonoBehaviour b && b.awoken) Engine.Message(b, "OnDisable");
+				if (isEnabled && !value && this is MonoBehaviour b && b.awoken && gameObject.activeInHierarchy) Engine.Message(b, "OnDisable");
 				isEnabled = value;
 			}
 		}

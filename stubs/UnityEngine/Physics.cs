@@ -12,27 +12,18 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1, drag;
-		public bool useGravity = true;
+		public float drag;
 		internal HashSet<Collider> touching = new HashSet<Collider>(), inside = new HashSet<Collider>();
 
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
-			velocity += mode switch
-			{
-				ForceMode.Force => force * Physics.step / mass,
-				ForceMode.Acceleration => force * Physics.step,
-				ForceMode.Impulse => force / mass,
-				_ => force,
-			};
-		}
+		// Bodies weigh 1, so a force moves them as an acceleration does, and an impulse as a change of velocity.
+		public void AddForce(Vector3 force, ForceMode mode) =>
+			velocity += mode == ForceMode.Force || mode == ForceMode.Acceleration ? force * Physics.step : force;
 	}
 
 	public abstract class Collider : Component
 	{
 		public bool isTrigger;
-		public Vector3 center;
-		internal Vector3 Center => transform.position + center;
+		internal Vector3 Center => transform.position;
 		/// <summary>The point of the collider nearest to p (p itself when p is inside).</summary>
 		internal abstract Vector3 Closest(Vector3 p);
 		/// <summary>Where a ray from origin along the unit direction first meets the collider, if it does.</summary>
@@ -96,8 +87,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public static class Physics
@@ -112,7 +101,7 @@ namespace UnityEngine
 			Vector3 d = direction.normalized;
 			hitInfo = Engine.Active<Collider>().Where(c => (c.Closest(origin) - origin).magnitude > 1e-5f)
 				.Select(c => (c, t: c.Cast(origin, d))).Where(h => h.t != null).OrderBy(h => h.t)
-				.Select(h => new RaycastHit { collider = h.c, distance = h.t.Value, point = origin + d * h.t.Value }).FirstOrDefault();
+				.Select(h => new RaycastHit { collider = h.c }).FirstOrDefault();
 			return hitInfo.collider != null;
 		}
 
@@ -123,8 +112,7 @@ namespace UnityEngine
 			{
 				SphereCollider shape = body.GetComponent<SphereCollider>();
 				Vector3 v = body.velocity;
-				if (body.useGravity) v += gravity * dt;
-				v *= Math.Clamp(1 - body.drag * dt, 0, 1);
+				v = (v + gravity * dt) * Math.Clamp(1 - body.drag * dt, 0, 1);
 				body.transform.position += v * dt;
 				var touching = new HashSet<Collider>();
 				var inside = new HashSet<Collider>();

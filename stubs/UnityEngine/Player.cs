@@ -96,8 +96,6 @@ namespace UnityEngine
 			nextRightClick = false;
 		}
 
-		internal static void EndFrame() => rightClick = false;
-
 		internal static void Clear()
 		{
 			held.Clear();
