@@ -47,6 +47,15 @@ public class DecorAndAdTests : GameTest
 	}
 
 	[Fact]
+	public void BackAtTheLoaderTheButtonScreenStillClearsTheBlackScreen()
+	{
+		ToMainMenu();
+		Do("key Escape", "wait 100", "click Play", "click 1", "wait 30");
+		Assert.Contains("ad: interstitial", Do("click Continue"));
+		Assert.DoesNotContain("BlackScreen", output);
+	}
+
+	[Fact]
 	public void UtilityPausesWhileItsInterstitialShowsUntilFocusOrFiveSeconds()
 	{
 		ToLevel(1);

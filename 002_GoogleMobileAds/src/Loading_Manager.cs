@@ -42,6 +42,10 @@ public class Loading_Manager : MonoBehaviour {
 			}
 	}
 	
+	void Awake () {
+		_instance = this;
+	}
+	
 	void Start () {
 		Loading_Screen.SetActive(false);
 	}
