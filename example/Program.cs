@@ -89,7 +89,7 @@ public static class Play
 			text.AppendLine($"{r.kind} {what} at {r.rect}{(r.enabled || r.kind != "button" ? "" : " disabled")}");
 		}
 		foreach (Rigidbody body in Engine.Active<Rigidbody>())
-			text.AppendLine($"body {body.name} at {body.transform.position}{(body.velocity.magnitude > 0 ? " moving" : "")}");
+			text.AppendLine($"body {body.name}{(body.GetComponent<Renderer>() is Renderer r ? " in " + r.material.name : "")} at {body.transform.position}{(body.velocity.magnitude > 0 ? " moving" : "")}");
 		return text.ToString();
 	}
 }
