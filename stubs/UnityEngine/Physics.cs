@@ -111,8 +111,7 @@ namespace UnityEngine
 			foreach (Rigidbody body in Engine.Active<Rigidbody>().ToList())
 			{
 				SphereCollider shape = body.GetComponent<SphereCollider>();
-				Vector3 v = body.velocity;
-				v = (v + gravity * dt) * Math.Clamp(1 - body.drag * dt, 0, 1);
+				Vector3 v = (body.velocity + gravity * dt) * Math.Clamp(1 - body.drag * dt, 0, 1);
 				body.transform.position += v * dt;
 				var touching = new HashSet<Collider>();
 				var inside = new HashSet<Collider>();
