@@ -1,5 +1,6 @@
-// The start: `dotnet run --project example` starts the game at scene 0, `-- classic` the classic round. It reads
-// one command a line from standard input and, after each, prints what was logged and what is on the screen.
+// The start: `dotnet run --project example` starts the game at scene 0, `-- classic` the classic round, `-- coins`
+// the coin run (last scene). It reads one command a line from standard input and, after each, prints what was
+// logged and what is on the screen.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -9,11 +10,11 @@ using UnityEngine;
 
 public static class Play
 {
-	public static string Start(bool classic)
+	public static string Start(string start)
 	{
 		Engine.Reset();
-		Scenes.Build(classic);
-		Engine.Start(0);
+		Scenes.Build(start);
+		Engine.Start(start == "coins" ? Application.levelCount - 1 : 0);
 		return Frames(1);
 	}
 
@@ -98,7 +99,7 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		Console.Write(Play.Start(args.Contains("classic")));
+		Console.Write(Play.Start(args.FirstOrDefault()));
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
 		{

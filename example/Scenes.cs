@@ -8,7 +8,7 @@ public static class Scenes
 	static GUISkin skin;
 	static GameObject music, promo, ball, camControl;
 
-	public static void Build(bool classic)
+	public static void Build(string start)
 	{
 		skin = new GUISkin { name = "TP" };
 		Engine.AddResource(skin);
@@ -19,7 +19,7 @@ public static class Scenes
 		Engine.AddResource(promo = Engine.Asset(() => Object("CrossPromo", Vector3.zero).Add<CrossPromoOldGUI>(p => { p.background = Texture("PromoBackground"); p.gS = skin; }).gameObject));
 		ball = Engine.Asset(Ball);
 		camControl = Engine.Asset(CamControl);
-		if (classic)
+		if (start == "classic")
 		{
 			Engine.AddScene("Title", Title);
 			for (int i = 1; i <= 9; i++) Engine.AddScene("Hole " + i, () => Hole(true));
@@ -28,6 +28,7 @@ public static class Scenes
 		Engine.AddScene("Loader", Loader);
 		Engine.AddScene("MainMenu", MainMenu);
 		for (int i = 1; i <= 50; i++) Engine.AddScene("Level " + i, () => Hole(false));
+		if (start == "coins") Engine.AddScene("Coin Run", CoinRun);
 	}
 
 	static Texture2D Texture(string name, int width = 64, int height = 64) => new Texture2D(width, height) { name = name };
@@ -199,5 +200,33 @@ public static class Scenes
 			g.totalScoreTex = Texture("TotalScore", 400, 200);
 		}).gameObject);
 		Object("startgame", Vector3.zero).Add<startgame>(s => { s.game = game; s.music = music; });
+	}
+
+	// The car game's scene that the coin run parts sit in, with its smallest car and coins (Car.cs, Coin.cs): a
+	// road straight ahead of the car with a coin every 5 m, the turn zones at the bottom left, forward and back at
+	// the bottom right.
+	static void CoinRun()
+	{
+		// The Music that the game keeps (musicscript), as Menu.Start makes it: once, not again on Retry.
+		if (GameObject.Find("Music(Clone)") == null) UnityEngine.Object.Instantiate(music);
+		Box(Object("Road", new Vector3(0, -0.5f, 10)), new Vector3(10, 1, 30));
+		GameObject car = Object("Car", new Vector3(0, 0.5f, 0), tag: "car");
+		car.Add<SphereCollider>();
+		car.Add<Rigidbody>();
+		car.Add<Renderer>(r => r.material = new Material("Car"));
+		Car driver = car.Add<Car>();
+		for (int i = 1; i <= 3; i++)
+		{
+			GameObject coin = Object("Coin", new Vector3(0, 0.5f, 5 * i), tag: "Coin");
+			Box(coin, new Vector3(1, 1, 1), true);
+			coin.Add<Coin>();
+		}
+		GameObject controls = Object("MobileControls", Vector3.zero);
+		driver.leftRight = controls.Add<LeftRight>(l => { l.x = 0.02f; l.width = 0.1f; l.left = Texture("Left"); l.right = Texture("Right"); });
+		driver.upDown = controls.Add<UpDown>(u => { u.x = 0.88f; u.width = 0.1f; u.up = Texture("Up"); u.down = Texture("Down"); });
+		GameObject manager = Object("DGameManager", Vector3.zero);
+		manager.Add<AudioSource>();
+		manager.Add<DGameManager>(d => d.time = 20);
+		manager.Add<MenuControls>(m => { m.left = Texture("ControlsLeft", 400, 400); m.right = Texture("ControlsRight", 400, 400); });
 	}
 }

@@ -7,7 +7,7 @@ public class ClassicTests : GameTest
 	[Fact]
 	public void ClassicRoundCountsHitsShowsTheScorecardAfterEachHoleAndTheTotal()
 	{
-		Start(classic: true);
+		Start("classic");
 		Assert.Contains("texture TitleBack", output);
 		Do("click startgame", "wait 30");
 		Assert.Contains("label \"3\" at (85, 700, 40x30)", output);

@@ -1,97 +1,85 @@
 using UnityEngine;
 using Xunit;
 
-// Job 13: the coin run parts, whose callers are a car game's scene; the test builds the few objects they look up.
+// Job 13: the coin run parts, in the example's "Coin Run" scene, driven by typed touches.
 public class CoinRunTests : GameTest
 {
-	public class Car : MonoBehaviour
-	{
-		public bool disabled;
-		void DisableCarScript() => disabled = true;
-	}
+	const string Left = "touch 72 614", Right = "touch 276 614", Forward = "touch 952 512", Back = "touch 952 717";
 
-	DGameManager manager;
-	Car car;
+	static DGameManager Manager => DGameManager.instance;
+	static Transform Car => GameObject.FindWithTag("car").transform;
 
-	void StartCarScene(float time)
+	void StartCoinRun()
 	{
-		Start();
-		Engine.AddScene("Car", () =>
-		{
-			UnityEngine.Object.Instantiate(Resources.Load("Music", typeof(GameObject)));
-			car = new GameObject("car") { tag = "car" }.AddComponent<Car>();
-			new GameObject("Coin") { tag = "Coin" };
-			new GameObject("Coin") { tag = "Coin" };
-			GameObject controls = new GameObject("MobileControls");
-			controls.AddComponent<LeftRight>().width = 0.1f;
-			controls.AddComponent<UpDown>().width = 0.1f;
-			GameObject g = new GameObject("DGameManager");
-			g.AddComponent<AudioSource>();
-			manager = g.AddComponent<DGameManager>();
-			manager.time = time;
-		});
-		Application.LoadLevel(Application.levelCount - 1);
-		Do("wait 2");
+		Start("coins");
+		Do("click Start");
 	}
 
 	[Fact]
 	public void TheTimerEndsInGameOver()
 	{
-		StartCarScene(1);
+		StartCoinRun();
 		Do("wait 60");
-		Assert.False(manager.playing);
-		Assert.True(car.disabled);
-		Assert.NotNull(manager.GetComponent<MenuGameOver>());
-		Assert.False(manager.GetComponent<MenuIngame>().enabled);
+		Assert.Equal("0:18", Manager.FormatedTime());
+		Do("wait 1140");
+		Assert.Contains("\"Game Over!\"", output);
+		Assert.False(Manager.playing);
+		Assert.False(Car.GetComponent<Car>().enabled);
+		Assert.NotNull(Manager.GetComponent<MenuGameOver>());
+		Assert.False(Manager.GetComponent<MenuIngame>().enabled);
 		Assert.Null(GameObject.Find("MobileControls"));
 		Assert.NotNull(GameObject.Find("CrossPromo(Clone)"));
 	}
 
 	[Fact]
-	public void TakingEveryCoinClearsTheLevel()
+	public void TakingEveryCoinClearsTheLevelAndKeepsTheHighest()
 	{
-		StartCarScene(75);
-		Assert.Equal("1:14", manager.FormatedTime());
-		manager.AddCoin();
-		Assert.Contains("sound CoinPickUp", Do("wait 1"));
-		Assert.True(manager.playing);
-		manager.AddCoin();
-		Do("wait 1");
-		Assert.NotNull(manager.GetComponent<MenuCleared>());
-		Assert.Null(manager.GetComponent<MenuGameOver>());
+		StartCoinRun();
+		Assert.Contains("sound CoinPickUp", Do(Forward + " 60"));
+		Assert.True(Manager.playing);
+		Do(Forward + " 140");
+		Assert.Contains("\"Cleared All Levels\"", output);
+		Assert.Null(Manager.GetComponent<MenuGameOver>());
 		Assert.Equal(Application.loadedLevel, PlayerPrefs.GetInt("level"));
+		PlayerPrefs.SetInt("level", 60);
+		Play.Start("coins");
+		Do("click Start", Forward + " 200");
+		Assert.Contains("\"Cleared All Levels\"", output);
+		Assert.Equal(60, PlayerPrefs.GetInt("level"));
 	}
 
 	[Fact]
 	public void TheControlsScreenPausesUntilStart()
 	{
-		StartCarScene(75);
-		manager.gameObject.AddComponent<MenuControls>();
-		Do("wait 1");
+		Start("coins");
+		float timeLeft = Manager.time;
+		Do("wait 60", Forward + " 30");
 		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(timeLeft, Manager.time);
+		Assert.Equal(0, Car.position.z);
 		Do("click Start");
 		Assert.Equal(1, Time.timeScale);
-		Assert.Null(manager.GetComponent<MenuControls>());
+		Assert.Null(Manager.GetComponent<MenuControls>());
 	}
 
 	[Fact]
-	public void TouchControlsReportMinusOneZeroOrOne()
+	public void TouchControlsReportMinusOneZeroOrOneAndDriveTheCar()
 	{
-		StartCarScene(75);
+		StartCoinRun();
 		LeftRight leftRight = Find<LeftRight>();
 		UpDown upDown = Find<UpDown>();
-		Do("touch 50 618");
+		Do(Left + " 15");
 		Assert.Equal(-1, leftRight.input);
-		Do("touch 250 618");
+		Do(Right + " 30");
 		Assert.Equal(1, leftRight.input);
-		Do("touch 50 518");
+		Do(Forward + " 30");
 		Assert.Equal(1, upDown.input);
-		Do("touch 50 718");
+		Vector3 ahead = Car.position;
+		Assert.True(ahead.x > 0.5f && ahead.z > 1);
+		Do(Back + " 30");
 		Assert.Equal(-1, upDown.input);
+		Assert.True(Car.position.z < ahead.z - 1);
 		Do("wait 1");
 		Assert.Equal(0, leftRight.input + upDown.input);
-		Time.timeScale = 0;
-		Do("touch 50 618");
-		Assert.Equal(0, leftRight.input);
 	}
 }

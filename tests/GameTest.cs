@@ -29,7 +29,7 @@ public abstract class GameTest : IDisposable
 	}
 
 	// Each start is a fresh run of the player, so the game's static fields start over too.
-	protected void Start(bool classic = false, string promo = "stubs/promo")
+	protected void Start(string start = null, string promo = "stubs/promo")
 	{
 		foreach (Type t in typeof(GolfGameManager).Assembly.GetTypes().Where(t => !t.Name.Contains('<') && !t.IsGenericTypeDefinition))
 		{
@@ -38,7 +38,7 @@ public abstract class GameTest : IDisposable
 			t.TypeInitializer?.Invoke(null, null);
 		}
 		Environment.SetEnvironmentVariable("WWW_HOSTS", "www.zalnetor.com=" + Folder(promo));
-		output = Play.Start(classic);
+		output = Play.Start(start);
 	}
 
 	protected string Do(params string[] commands) => string.Concat(commands.Select(c => output = Play.Command(c)));
