@@ -42,8 +42,8 @@ public class CoinRunTests : GameTest
 		Assert.Null(Manager.GetComponent<MenuGameOver>());
 		Assert.Equal(Application.loadedLevel, PlayerPrefs.GetInt("level"));
 		PlayerPrefs.SetInt("level", 60);
-		Play.Start("coins");
-		Do("click Start", Forward + " 200");
+		StartCoinRun();
+		Do(Forward + " 200");
 		Assert.Contains("\"Cleared All Levels\"", output);
 		Assert.Equal(60, PlayerPrefs.GetInt("level"));
 	}
