@@ -225,7 +225,6 @@ public static class Scenes
 		driver.leftRight = controls.Add<LeftRight>(l => { l.x = 0.02f; l.width = 0.1f; l.left = Texture("Left"); l.right = Texture("Right"); });
 		driver.upDown = controls.Add<UpDown>(u => { u.x = 0.88f; u.width = 0.1f; u.up = Texture("Up"); u.down = Texture("Down"); });
 		GameObject manager = Object("DGameManager", Vector3.zero);
-		manager.Add<AudioSource>();
 		manager.Add<DGameManager>(d => d.time = 20);
 		manager.Add<MenuControls>(m => { m.left = Texture("ControlsLeft", 400, 400); m.right = Texture("ControlsRight", 400, 400); });
 	}

@@ -32,13 +32,13 @@ public class DGameManager : MonoBehaviour
 		util = Utility.instance;
 
 
-		m_audio = GetComponent<AudioSource> ();
 		car = GameObject.FindGameObjectWithTag ("car").transform;
 		maxCoins = GameObject.FindGameObjectsWithTag("Coin").Length;
 		coins = GameObject.FindGameObjectsWithTag ("Coin");
 		
 		gameObject.AddComponent<MenuIngame> ();
 		gameObject.AddComponent<AudioSource> ();
+		m_audio = GetComponent<AudioSource> ();
 		
 		coinPickupSound = Resources.Load("CoinPickUp", typeof(AudioClip)) as AudioClip;
 		crossPromo = Resources.Load ("CrossPromo", typeof(GameObject)) as GameObject;
