@@ -56,11 +56,11 @@ public class HoleTests : GameTest
 		string log = Do("wait 400");
 		Assert.Contains("sound BallInHole", log);
 		Assert.Contains("ad: interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shows", log);
-		Assert.Contains("\"Cleared Level 2\"", output);
-		Assert.Contains("\"+200 Credits\"", output);
+		Assert.Contains("\"Cleared Level 1\"", output);
+		Assert.Contains("\"+100 Credits\"", output);
 		Assert.All(new[] { "Store", "Main Menu", "More Games" }, b => Assert.True(Shows(b)));
-		Assert.Equal(2, PlayerPrefs.GetInt("level"));
-		Assert.Equal(200, PlayerPrefs.GetInt("Credits"));
+		Assert.Equal(1, PlayerPrefs.GetInt("level"));
+		Assert.Equal(100, PlayerPrefs.GetInt("Credits"));
 		Assert.True(Shows("PromoBackground"));
 		Do("click Next Level");
 		Assert.False(Shows("PromoBackground"));
@@ -78,12 +78,12 @@ public class HoleTests : GameTest
 		Do("wait 400");
 		Assert.Contains("\"Cleared All Levels\"", output);
 		Assert.False(Shows("Next Level"));
-		Assert.Equal(51, PlayerPrefs.GetInt("level"));
+		Assert.Equal(50, PlayerPrefs.GetInt("level"));
 		Do("click Main Menu", "click Play", "click 1", "wait 30", "click Continue", "wait 20");
 		Shoot();
 		Do("wait 400");
-		Assert.Equal(51, PlayerPrefs.GetInt("level"));
-		Assert.Equal(5300, PlayerPrefs.GetInt("Credits"));
+		Assert.Equal(50, PlayerPrefs.GetInt("level"));
+		Assert.Equal(5100, PlayerPrefs.GetInt("Credits"));
 	}
 
 	[Fact]

@@ -67,13 +67,13 @@ public class GolfGameManager : MonoBehaviour {
 	public void Cleared () {
 		EndGame();
 		// Keeps the highest level cleared, so replaying an earlier hole never lowers it.
-		if(PlayerPrefs.GetInt("level") < Application.loadedLevel){
-			PlayerPrefs.SetInt("level",Application.loadedLevel);
+		if(PlayerPrefs.GetInt("level") < Application.loadedLevel - 1){
+			PlayerPrefs.SetInt("level",Application.loadedLevel - 1);
 		}
 		int credits = 0;
 		credits = PlayerPrefs.GetInt("Credits");
 		// Clearing level 3 adds 300 credits.
-		credits += (Application.loadedLevel + 0) * 100;
+		credits += (Application.loadedLevel - 1) * 100;
 		PlayerPrefs.SetInt("Credits",credits);
 		gameObject.SendMessage("AddMenuCleared");
 	}

@@ -10,7 +10,7 @@ public class MenuCleared : Menu {
 		float xSpot = relWidth * 4;
 		float ySpot = relHeight * 2.5f;
 		Rect r = new Rect(xSpot,ySpot,buttonWidth,buttonHeight);
-		OutlinedText(r,"+" +  Application.loadedLevel * 100 + " Credits");
+		OutlinedText(r,"+" +  (Application.loadedLevel - 1) * 100 + " Credits");
 		r.y = relHeight * 4;
 		// Next level
 		if (Application.loadedLevel < Application.levelCount - 1)
@@ -37,7 +37,7 @@ public class MenuCleared : Menu {
 			r.y += buttonSpacing;
 			MainMenuButton(r);
 			
-			endString = "Cleared Level " + Application.loadedLevel;
+			endString = "Cleared Level " + (Application.loadedLevel - 1);
 		
 		}
 		
