@@ -119,9 +119,9 @@ public class MenuTests : GameTest
 	public void CrossPromotionShowsAnotherGameOpensItsLinkAndHidesInOtherScreens()
 	{
 		ToMainMenu();
-		Assert.Contains("label \"Placeholder Game One\"", output);
-		Assert.Contains("texture thumb1", output);
-		Assert.Contains("open URL https://example.com/games/placeholder-one", Do("click PromoBackground"));
+		Assert.Contains("label \"Placeholder Game Two\"", output);
+		Assert.Contains("texture thumb2", output);
+		Assert.Contains("open URL https://example.com/games/placeholder-two", Do("click PromoBackground"));
 		Do("click Credit");
 		Assert.False(Shows("PromoBackground"));
 		Do("click Back");

@@ -117,11 +117,11 @@ public class CrossPromoOldGUI : MonoBehaviour
 		}
 		if(gameList.Count > 0)
 		{
-			double number = Math.Floor (UnityEngine.Random.Range(1.0f, gameList.Count));
+			int number = UnityEngine.Random.Range(0, gameList.Count);
 			foreach(PromoModel node in gameList)
 			{
-				Debug.Log(number + " == " + node.id);
-				if (number == node.id)
+				Debug.Log(number + " == " + gameList.IndexOf(node));
+				if (number == gameList.IndexOf(node))
 				{
 					promoText = node.promoText;
 					thumbURL = node.thumb;
@@ -138,7 +138,7 @@ public class CrossPromoOldGUI : MonoBehaviour
 		WWW www = new WWW (thumbURL);
 		yield return www;
 		image = www.texture;
-		loaded = true;
+		loaded = www.error == null;
 	}
 
 	void OnGUI()
