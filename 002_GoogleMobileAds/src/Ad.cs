@@ -39,13 +39,14 @@ public class Ad : MonoBehaviour {
     { 
     }
     /// <summary>
-    /// Clears the spent ad so that RequestInterstitial's null check lets a fresh one be built and
-    /// loaded.
+    /// Destroys and clears the spent ad so that RequestInterstitial's null check lets a fresh one be
+    /// built and loaded.
     /// </summary>
     void Interstitial_OnAdClosed(object sender, EventArgs e)
     {
         LM.Black_Screen.SetActive(false);
         LM.Loading_Screen.SetActive(false);
+        interstitial.Destroy();
         interstitial = null;
         RequestInterstitial();
     }
@@ -122,6 +123,7 @@ public class Ad : MonoBehaviour {
         else
         {
             LM.Black_Screen.SetActive(false); LM.Loading_Screen.SetActive(false);
+            if (interstitial != null) interstitial.Destroy();
             interstitial = null;
             RequestInterstitial();
 
