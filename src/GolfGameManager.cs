@@ -56,7 +56,7 @@ public class GolfGameManager : MonoBehaviour {
 		if(thisObject != null){
 			Destroy(thisObject);
 		}
-		Instantiate((Resources.Load("CrossPromo",typeof(GameObject)) as GameObject));
+		Instantiate(Resources.Load("CrossPromo",typeof(GameObject)) as GameObject);
 		thisObject = GameObject.Find("Music(Clone)");
 		if(thisObject != null){
 			thisObject.SendMessage("Interstitial");

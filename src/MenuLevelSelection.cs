@@ -128,9 +128,9 @@ public class MenuLevelSelection : Menu
 		iL += i;
         if(iL < 0)
         {
-            iL = Mathf.CeilToInt((float)levels/(float)levelsPerPage) - 1;
+            iL = Mathf.CeilToInt((float)levels/levelsPerPage) - 1;
         }
-        else if(iL >= Mathf.CeilToInt((float)levels/(float)levelsPerPage))
+        else if(iL >= Mathf.CeilToInt((float)levels/levelsPerPage))
         {
             iL = 0;
         }

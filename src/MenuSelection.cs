@@ -46,15 +46,15 @@ public class MenuSelection : Menu
 		r.y += r.height*1.25f;
 		OutlinedText(r,"Credits: " + credits);
 
-		r.x = (int)(relWidth*4);
-		r.y = (int)((relHeight*7));
+		r.x = relWidth*4;
+		r.y = relHeight*7;
 		r.width = buttonWidth;
 		r.height = buttonHeight;
 		OutlinedText(r,""+selector.CurrentSelectionName());
 		
 		if(selector.IsCurrentSelectionLocked())
 		{
-			r.y = (int)((relHeight*8));
+			r.y = relHeight*8;
 
 			string s = selector.CurrentSelectionCost() + "";
 
@@ -63,7 +63,7 @@ public class MenuSelection : Menu
 				GUI.enabled = false;
 			}
 
-			r.x = (int)(relWidth*4);
+			r.x = relWidth*4;
 			GUI.DrawTexture(r,button);
 
 			OutlinedText(r,"Unlock: " + s);
@@ -78,8 +78,8 @@ public class MenuSelection : Menu
 		}
 		else
 		{
-			r.x = (int)(relWidth*4);
-			r.y = (int)((relHeight*8));
+			r.x = relWidth*4;
+			r.y = relHeight*8;
 
 			GUI.DrawTexture(r,button);
 			string s;
@@ -128,7 +128,7 @@ public class MenuSelection : Menu
 			gameObject.AddComponent<MenuMain>();
 		}
 
-		r.x = (int)(relWidth*8);
+		r.x = relWidth*8;
 		GUI.DrawTexture(r,button);
 		DrawOutline(r,"Play");
 		if(GUI.Button(r,"Play"))

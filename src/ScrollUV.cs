@@ -10,7 +10,7 @@ public class ScrollUV : MonoBehaviour {
 	public Renderer m_renderer;
 	
 	public void Start () {
-		m_renderer = GetComponent(typeof(Renderer)) as Renderer;
+		m_renderer = GetComponent<Renderer>();
 	}
 	
 	public void Update () {

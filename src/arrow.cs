@@ -10,7 +10,7 @@ public class arrow : MonoBehaviour
 
     public virtual void  Start ()
     {
-        m_renderer = ((Renderer)(GetComponent(typeof(Renderer))));
+        m_renderer = GetComponent<Renderer>();
     }
 
     public virtual void  Update ()

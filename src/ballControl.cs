@@ -40,8 +40,8 @@ public class ballControl : MonoBehaviour
 
     public virtual void  Start ()
     {
-        m_audio = ((AudioSource)(GetComponent(typeof(AudioSource))));
-        m_rigidbody = ((Rigidbody)(GetComponent(typeof(Rigidbody))));
+        m_audio = GetComponent<AudioSource>();
+        m_rigidbody = GetComponent<Rigidbody>();
         hitPosition = transform.position;
         var aimer = GameObject.Find("Shoot");
         if(aimer != null){

@@ -11,7 +11,7 @@ public class booster : MonoBehaviour
         Vector3 boost;
         boost = new Vector3();
         boost = transform.forward;
-        ((Rigidbody)(col.GetComponent(typeof(Rigidbody)))).AddForce(boost.normalized*boosterPower, ForceMode.Acceleration);
+        col.GetComponent<Rigidbody>().AddForce(boost.normalized*boosterPower, ForceMode.Acceleration);
     }
     
 }

@@ -10,7 +10,7 @@ public class jumper : MonoBehaviour {
         Vector3 jump;
         jump = new Vector3();
         jump = new Vector3(0, 1,0);
-        ((Rigidbody)(col.GetComponent(typeof(Rigidbody)))).AddForce(jump*jumpPower, ForceMode.Impulse);
+        col.GetComponent<Rigidbody>().AddForce(jump*jumpPower, ForceMode.Impulse);
     }
 
 }

@@ -11,7 +11,7 @@ public class portal : MonoBehaviour
 		GameObject[] portalexits = new GameObject[]{};
 		var portalDir = new Vector3();
 		var newPos = new Vector3();
-		var ball = ((Rigidbody)(col.GetComponent(typeof(Rigidbody))));
+		var ball = col.GetComponent<Rigidbody>();
 		portalexits = GameObject.FindGameObjectsWithTag("portalexit");
 		if(portalexits.Length > 0)
 		{

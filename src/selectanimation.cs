@@ -6,7 +6,7 @@ public class selectanimation : MonoBehaviour
 
     public virtual void  Start ()
     {
-        ((Animation)(GetComponent(typeof(Animation)))).Play("idle");
+        GetComponent<Animation>().Play("idle");
     }
     
 }

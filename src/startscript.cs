@@ -8,8 +8,8 @@ public class startscript : MonoBehaviour
     public GameObject camControl;
 
     public virtual void  Start () {
-        var newBall = ((GameObject)(Instantiate(ball, transform.position, transform.rotation)));
-        var newCamControl = ((GameObject)(Instantiate(camControl, transform.position, transform.rotation)));
+        Instantiate(ball, transform.position, transform.rotation);
+        Instantiate(camControl, transform.position, transform.rotation);
     }
 
 }

@@ -10,7 +10,7 @@ public class triggercontrol : MonoBehaviour
 
     public virtual void  Start ()
     {
-        m_audio = ((AudioSource)(GetComponent(typeof(AudioSource))));
+        m_audio = GetComponent<AudioSource>();
     }
 
     public virtual void  OnTriggerEnter ( Collider ball  )

@@ -8,7 +8,7 @@ public class wrapmode : MonoBehaviour {
 	public Animation m_animation;
 	
 	public void Awake () {
-		m_animation = GetComponent(typeof(Animation)) as Animation;
+		m_animation = GetComponent<Animation>();
 		m_animation.wrapMode = WrapMode.Loop;
 		m_animation.Play();
 	}

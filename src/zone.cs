@@ -10,12 +10,12 @@ public class zone : MonoBehaviour {
 	public float windPower;
 	
 	public void Start () {
-		(windIndicator.GetComponent(typeof(Renderer)) as Renderer).enabled = false;
+		windIndicator.GetComponent<Renderer>().enabled = false;
 	}
 	
 	public void OnTriggerStay (Collider col) {
 		var pusher = new Vector3();
 		pusher = windIndicator.transform.forward;
-		(col.GetComponent(typeof(Rigidbody)) as Rigidbody).AddForce(pusher * windPower,ForceMode.Force);
+		col.GetComponent<Rigidbody>().AddForce(pusher * windPower,ForceMode.Force);
 	}
 }

@@ -79,7 +79,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
 		public void SendMessage(string methodName) => Engine.Send(this, methodName, new object[0], true);
 		public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, new[] { value }, true);
@@ -98,7 +97,6 @@ namespace UnityEngine
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 	}
 
