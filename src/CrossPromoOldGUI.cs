@@ -38,7 +38,6 @@ public class CrossPromoOldGUI : MonoBehaviour
 
 	IEnumerator Start()
 	{
-		hide = true;
 		hide = false;
 
 

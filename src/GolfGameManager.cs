@@ -47,8 +47,7 @@ public class GolfGameManager : MonoBehaviour {
 	
 	public void EndGame () {
 		playing = false;
-		GameObject thisObject = null;
-		thisObject = GameObject.Find("Camera");
+		GameObject thisObject = GameObject.Find("Camera");
 		if(thisObject != null){
 			Destroy(thisObject);
 		}
@@ -70,8 +69,7 @@ public class GolfGameManager : MonoBehaviour {
 		if(PlayerPrefs.GetInt("level") < Application.loadedLevel - 1){
 			PlayerPrefs.SetInt("level",Application.loadedLevel - 1);
 		}
-		int credits = 0;
-		credits = PlayerPrefs.GetInt("Credits");
+		int credits = PlayerPrefs.GetInt("Credits");
 		// Clearing level 3 adds 300 credits.
 		credits += (Application.loadedLevel - 1) * 100;
 		PlayerPrefs.SetInt("Credits",credits);

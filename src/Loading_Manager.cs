@@ -102,7 +102,6 @@ public class Loading_Manager : MonoBehaviour {
         else
         {
                 Loading_Screen.SetActive(false);
-                Loading_Screen.SetActive(false);
                 Button_Screen.SetActive(false);
 
         }

@@ -55,8 +55,7 @@ public abstract class Menu : MonoBehaviour
 			break;
 		}
 		
-		string name = gameNo+"";
-		gameIcon = Resources.Load (name, typeof(Texture2D)) as Texture2D;
+		gameIcon = Resources.Load (gameNo+"", typeof(Texture2D)) as Texture2D;
 		
 		amazon = GameObject.Find("Music(Clone)").GetComponent<MuteButton>().amazonAppStore;
 		

@@ -84,9 +84,7 @@ public class MenuMain : Menu
 		}
 		else
 		{
-			Rect r = new Rect(relWidth*2,relHeight,relWidth*6,relWidth*4.19f);
-			
-			r = new Rect(relWidth*2,relHeight*1.1f,relWidth*6,relHeight);
+			Rect r = new Rect(relWidth*2,relHeight*1.1f,relWidth*6,relHeight);
 			GUI.skin.label.alignment = TextAnchor.UpperCenter;
 			DrawOutline(r,"Music by:");
 			GUI.skin.label.normal.textColor = Color.white;

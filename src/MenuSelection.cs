@@ -50,7 +50,7 @@ public class MenuSelection : Menu
 		r.y = relHeight*7;
 		r.width = buttonWidth;
 		r.height = buttonHeight;
-		OutlinedText(r,""+selector.CurrentSelectionName());
+		OutlinedText(r,selector.CurrentSelectionName());
 		
 		if(selector.IsCurrentSelectionLocked())
 		{

@@ -68,11 +68,6 @@ public class MuteButton : Menu
 			GUI.color = new Color(1,1,1,1);
 
 			GUI.skin = gS;
-			
-			float x = 0;
-			float y = 0;
-			
-			Rect r = new Rect(x,y,buttonWidth,buttonHeight);
 		}
 	}
 }

@@ -58,7 +58,6 @@ public class ballControl : MonoBehaviour
 
     public virtual void  Update ()
     {
-        bool tmpB = true;
         CheckSpeed();
         ballMoving = true;
         if(speedX == 0 && speedY == 0 && speedZ == 0 && !outOfCourse)
@@ -96,7 +95,7 @@ public class ballControl : MonoBehaviour
                         else 
                         {
                             powerDown = true;
-                            if(hitPower > 0 && powerDown == tmpB)
+                            if(hitPower > 0 && powerDown)
                             {
                                 hitPower -= incrementPower*Time.deltaTime;
                             }
@@ -135,7 +134,7 @@ public class ballControl : MonoBehaviour
                     else 
                     {
                         powerDown = true;
-                        if(hitPower > 0 && powerDown == tmpB)
+                        if(hitPower > 0 && powerDown)
                         {
                             hitPower -= incrementPower*Time.deltaTime;
                         }

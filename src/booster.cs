@@ -8,9 +8,7 @@ public class booster : MonoBehaviour
 
     public virtual void  OnTriggerStay ( Collider col  )
     {
-        Vector3 boost;
-        boost = new Vector3();
-        boost = transform.forward;
+        Vector3 boost = transform.forward;
         col.GetComponent<Rigidbody>().AddForce(boost.normalized*boosterPower, ForceMode.Acceleration);
     }
     

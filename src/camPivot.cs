@@ -33,16 +33,15 @@ public class camPivot : MonoBehaviour
 
     public virtual void  Update ()
     {
-        deltaMouseX = 0;
         deltaMouseX = deltaMouseX2*1.5f;
         if(GolfGameManager.playing)
         {
-            transform.position = new Vector3(ballObject.transform.position.x, ballObject.transform.position.y, ballObject.transform.position.z);
+            transform.position = ballObject.transform.position;
             transform.Rotate(0, deltaMouseX, 0);
         }
 
         //raycast down from ball to get bshadow ignoreLayers
-        var hit = new RaycastHit();
+        RaycastHit hit;
         if(Physics.Raycast(transform.position,new Vector3(0,-1,0), out hit))
         { 
             if(hit.collider.tag == "terrain" || hit.collider.name == "Terrain")

@@ -38,7 +38,6 @@ public class game : MonoBehaviour
 
     public virtual void  OnGUI ()
     {
-        var b = true;
         GUI.skin = minigolfSkin;
         GUI.matrix = Matrix4x4.Scale (new Vector3(Screen.width/normalSW, Screen.height/normalSH, 1));
 
@@ -81,7 +80,7 @@ public class game : MonoBehaviour
             GUI.Label(new Rect(898, 700, 40, 30), string.Empty + curentHole,"score");
             GUI.Label(new Rect(898, 731, 40, 30), string.Empty + holeTotalScore,"score");
         }
-        if(GolfGameManager.isInHole == b && menu == gameMenu)
+        if(GolfGameManager.isInHole && menu == gameMenu)
         {
             totalGameScore = 0;
             Cursor.lockState = CursorLockMode.None; 
@@ -187,9 +186,8 @@ public class game : MonoBehaviour
     
     public virtual void  Update ()
     {
-        var b = true;
         holeTotalScore = GolfGameManager.noOfHits - holes[curentHole];
-        if(GolfGameManager.isInHole == b)
+        if(GolfGameManager.isInHole)
         {
             holesTotal[curentHole] = holeTotalScore;
             holesHits[curentHole] = GolfGameManager.noOfHits;

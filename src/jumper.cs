@@ -7,9 +7,7 @@ public class jumper : MonoBehaviour {
  
     public virtual void  OnTriggerEnter ( Collider col  )
     {
-        Vector3 jump;
-        jump = new Vector3();
-        jump = new Vector3(0, 1,0);
+        Vector3 jump = new Vector3(0, 1,0);
         col.GetComponent<Rigidbody>().AddForce(jump*jumpPower, ForceMode.Impulse);
     }
 

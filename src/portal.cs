@@ -8,16 +8,13 @@ public class portal : MonoBehaviour
 
 	public virtual void  OnTriggerEnter ( Collider col  )
 	{
-		GameObject[] portalexits = new GameObject[]{};
-		var portalDir = new Vector3();
-		var newPos = new Vector3();
 		var ball = col.GetComponent<Rigidbody>();
-		portalexits = GameObject.FindGameObjectsWithTag("portalexit");
+		GameObject[] portalexits = GameObject.FindGameObjectsWithTag("portalexit");
 		if(portalexits.Length > 0)
 		{
 			var number = Random.Range(0, portalexits.Length);
-			newPos = portalexits[number].transform.position;
-			portalDir = portalexits[number].transform.forward;
+			var newPos = portalexits[number].transform.position;
+			var portalDir = portalexits[number].transform.forward;
 			ball.velocity = new Vector3(0, 0, 0);
 			col.transform.position = (newPos + new Vector3(0, 0.2f, 0));
 			ball.AddForce(portalDir*portalSpeed, ForceMode.Impulse);

@@ -14,8 +14,7 @@ public class zone : MonoBehaviour {
 	}
 	
 	public void OnTriggerStay (Collider col) {
-		var pusher = new Vector3();
-		pusher = windIndicator.transform.forward;
+		var pusher = windIndicator.transform.forward;
 		col.GetComponent<Rigidbody>().AddForce(pusher * windPower,ForceMode.Force);
 	}
 }
