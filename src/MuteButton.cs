@@ -16,7 +16,7 @@ public class MuteButton : Menu
 		buttonMute = Resources.Load("Sound",typeof(Texture2D)) as Texture2D;
 		buttonUnmute = Resources.Load("NoSound",typeof(Texture2D)) as Texture2D;
 		tex = buttonMute;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	void Update ()
@@ -65,7 +65,7 @@ public class MuteButton : Menu
 					tex = buttonMute;
 				}
 			}
-			GUI.color = new Color(1,1,1,1);
+			GUI.color = Color.white;
 
 			GUI.skin = gS;
 		}

@@ -158,14 +158,14 @@ public class ballControl : MonoBehaviour
                 counter = 0;
                 transform.position = hitPosition;
                 m_audio.PlayOneShot(ahhhhSound);
-                m_rigidbody.velocity = new Vector3(0, 0, 0);
+                m_rigidbody.velocity = Vector3.zero;
             }
         }
         if(transform.position.y < falllimit.fallLimit)
         {
             transform.position = hitPosition;
             m_audio.PlayOneShot(ahhhhSound);
-            m_rigidbody.velocity = new Vector3(0, 0, 0);
+            m_rigidbody.velocity = Vector3.zero;
             counter = 0;
             outOfCourse = false;
         }
@@ -222,7 +222,7 @@ public class ballControl : MonoBehaviour
             {
                 transform.position = hitPosition;
                 m_audio.PlayOneShot(ahhhhSound);
-                m_rigidbody.velocity = new Vector3(0, 0, 0);
+                m_rigidbody.velocity = Vector3.zero;
             }
             else
             {

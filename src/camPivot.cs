@@ -42,7 +42,7 @@ public class camPivot : MonoBehaviour
 
         //raycast down from ball to get bshadow ignoreLayers
         RaycastHit hit;
-        if(Physics.Raycast(transform.position,new Vector3(0,-1,0), out hit))
+        if(Physics.Raycast(transform.position,Vector3.down, out hit))
         { 
             if(hit.collider.tag == "terrain" || hit.collider.name == "Terrain")
             {

@@ -7,7 +7,7 @@ public class jumper : MonoBehaviour {
  
     public virtual void  OnTriggerEnter ( Collider col  )
     {
-        Vector3 jump = new Vector3(0, 1,0);
+        Vector3 jump = Vector3.up;
         col.GetComponent<Rigidbody>().AddForce(jump*jumpPower, ForceMode.Impulse);
     }
 

@@ -15,7 +15,7 @@ public class portal : MonoBehaviour
 			var number = Random.Range(0, portalexits.Length);
 			var newPos = portalexits[number].transform.position;
 			var portalDir = portalexits[number].transform.forward;
-			ball.velocity = new Vector3(0, 0, 0);
+			ball.velocity = Vector3.zero;
 			col.transform.position = (newPos + new Vector3(0, 0.2f, 0));
 			ball.AddForce(portalDir*portalSpeed, ForceMode.Impulse);
 		}

@@ -11,11 +11,11 @@ public class startgame : MonoBehaviour
     {
         if(GameObject.FindWithTag("game") == null)
         {
-            Instantiate(game, new Vector3(0,0,0), Quaternion.identity);
+            Instantiate(game, Vector3.zero, Quaternion.identity);
         }
         if(GameObject.FindWithTag("music") == null)
         {
-            Instantiate(music, new Vector3(0,0,0), Quaternion.identity);
+            Instantiate(music, Vector3.zero, Quaternion.identity);
         }
     }
 

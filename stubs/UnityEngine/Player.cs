@@ -1,5 +1,5 @@
 // Stand-in for the rest of the Unity player that the game calls: Application (scenes by index and name),
-// Time, Input (set by the host), Screen, Cursor, Debug, PlayerPrefs (kept in a file), Resources (registered by
+// Time, Input (set by the host), Screen, SleepTimeout, Cursor, Debug, PlayerPrefs (kept in a file), Resources (registered by
 // the host), WWW (a real download; the WWW_HOSTS setting can point a host at a folder or another address),
 // audio, animation, rendering components and textures. Sounds, links and quitting are logged, not played.
 using System;
@@ -111,6 +111,11 @@ namespace UnityEngine
 		public static int width => 1024;
 		public static int height => 768;
 		public static int sleepTimeout { get; set; }
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
 	}
 
 	public static class Cursor
