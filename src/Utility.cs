@@ -15,9 +15,9 @@ public class Utility : MonoBehaviour
     private InterstitialAd interstitial;
     private BannerView banner;
     private bool loadingAd;
-    private float t = 0;
+    private float adShownAt = 0;
 
-    private float t2 = 0;
+    private float adShownFor = 0;
 
     public bool loadStore;
 
@@ -37,8 +37,8 @@ public class Utility : MonoBehaviour
 	    if(loadingAd)
 	    {
 	        Time.timeScale = 0;
-	        t2 = Time.realtimeSinceStartup - t;
-	        if(Time.realtimeSinceStartup - t > 5)
+	        adShownFor = Time.realtimeSinceStartup - adShownAt;
+	        if(Time.realtimeSinceStartup - adShownAt > 5)
 	        {
 	            loadingAd = false;
 	            loading = false;
@@ -215,7 +215,7 @@ public class Utility : MonoBehaviour
         Debug.Log("Am i called?");
         loadingAd = true;
         loading = true;
-        t = Time.realtimeSinceStartup;
+        adShownAt = Time.realtimeSinceStartup;
         
         ShowInterstitial();
         

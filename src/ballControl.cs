@@ -43,9 +43,9 @@ public class ballControl : MonoBehaviour
         m_audio = GetComponent<AudioSource>();
         m_rigidbody = GetComponent<Rigidbody>();
         hitPosition = transform.position;
-        var aimer = GameObject.Find("Shoot");
-        if(aimer != null){
-            aimer.SendMessage("Setup");
+        var shooter = GameObject.Find("Shoot");
+        if(shooter != null){
+            shooter.SendMessage("Setup");
 	    }
         GolfGameManager.instance.SetupBall();
     }
