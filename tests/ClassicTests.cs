@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 12: the classic round of nine holes.
+// The classic round of nine holes.
 public class ClassicTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 13: the coin run parts, in the example's "Coin Run" scene, driven by typed touches.
+// The coin run parts, in the example's "Coin Run" scene, driven by typed touches.
 public class CoinRunTests : GameTest
 {
 	const string Left = "touch 72 614", Right = "touch 276 614", Forward = "touch 952 512", Back = "touch 952 717";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 9 and 10: decor, camera and gizmos; the interstitials and banners.
+// Decor, camera and gizmos; the interstitials and banners.
 public class DecorAndAdTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 5 to 8: playing a hole, clearing it, running out of shots, the course parts.
+// Playing a hole, clearing it, running out of shots, the course parts.
 public class HoleTests : GameTest
 {
 	[Fact]

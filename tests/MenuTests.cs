@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 4 and 11: the start, the main menu, the level selection, the ball skin store, cross promotion.
+// The start, the main menu, the level selection, the ball skin store, cross promotion.
 public class MenuTests : GameTest
 {
 	[Fact]
