@@ -32,14 +32,14 @@ public abstract class Menu : MonoBehaviour
 		button = Resources.Load ("Button", typeof(Texture2D)) as Texture2D;
 		playStoreLink = "https://play.google.com/store/apps/details?id=com.ZalneTor.MiniGolfRetro";
 
-		GameObject m = GameObject.Find ("Music(Clone)");
-		if (m == null) 
+		GameObject music = GameObject.Find ("Music(Clone)");
+		if (music == null) 
 		{
 			musicP = Resources.Load("Music", typeof(GameObject)) as GameObject;
-			m = Instantiate (musicP, Vector3.zero, Quaternion.identity) as GameObject;
-			DontDestroyOnLoad(m);
+			music = Instantiate (musicP, Vector3.zero, Quaternion.identity) as GameObject;
+			DontDestroyOnLoad(music);
 		}
-		util = m.GetComponent<Utility> ();
+		util = music.GetComponent<Utility> ();
 
 		int gameNo = Random.Range (1, 4); 
 		switch (gameNo)

@@ -92,7 +92,7 @@ public class MenuMain : Menu
 			GUI.skin.label.normal.textColor = Color.black;
 			GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 			r = new Rect(relWidth*2.25f,relHeight*2.5f,buttonWidth*2.75f,buttonHeight*2);
-			int temp = GUI.skin.label.fontSize;
+			int savedFontSize = GUI.skin.label.fontSize;
 			GUI.skin.label.fontSize = (int)(0.025f*Screen.width);
 			GUI.skin.button.fontSize = (int)(0.025f*Screen.width);
 			GUI.DrawTexture(r,button);
@@ -109,8 +109,8 @@ public class MenuMain : Menu
                 Application.OpenURL("http://creativecommons.org/licenses/by/3.0/");
 			}
 
-			GUI.skin.label.fontSize = temp;
-			GUI.skin.button.fontSize = temp;
+			GUI.skin.label.fontSize = savedFontSize;
+			GUI.skin.button.fontSize = savedFontSize;
 
 			r = new Rect(relWidth*4,relHeight*8,buttonWidth,buttonHeight);
 			GUI.DrawTexture(r,button);
